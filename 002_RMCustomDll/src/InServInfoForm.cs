@@ -1,0 +1,399 @@
+namespace RMCustomDll
+{
+    using System;
+    using System.Collections;
+    using System.ComponentModel;
+    using System.Drawing;
+    using System.Resources;
+    using System.Drawing.Drawing2D;
+    using System.Threading;
+    using System.Windows.Forms;
+    using System.IO;
+
+    public class InServInfoForm : System.Windows.Forms.Form
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.TextBox m_InServNameCtrl;
+        private System.Windows.Forms.Button bntOK;
+        private System.Windows.Forms.Label label_InServName;
+        private System.Windows.Forms.Label label_Description;
+        private System.Windows.Forms.Button bntCancel;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.TextBox m_InServUserNameCtrl;
+        private System.Windows.Forms.TextBox m_InServPasswordCtrl;
+        private System.Windows.Forms.CheckBox m_UseSockSSL;
+        private System.Windows.Forms.Button bntFileBrowse;
+        public System.Windows.Forms.FolderBrowserDialog browseDlg = new FolderBrowserDialog();
+        private System.Windows.Forms.TextBox m_InServPasswdPath;
+        private System.Windows.Forms.Label label_InServPasswd;
+        public string sInServName;
+        public string sInServPasswdPath;
+        public string sInServPassword;
+        public string sInServUserName;
+        public string sInServSystemIDString;
+        public bool bUseSSL;
+        public bool bHasSelectedFolder;
+
+        public InServInfoForm()
+        {
+            //
+            // Required for Windows Form Designer support
+            //
+            InitializeComponent();
+
+
+            //
+            // Because installer won't display MessageBox without asserting UI permissions, quick fix on that ...
+            //
+            TopMost = true;
+            m_InServNameCtrl.Focus();
+            m_InServPasswdPath.Text = Environment.GetEnvironmentVariable("USERPROFILE") + "\\InServPasswd.pwf";
+        }
+
+        private void bntFileBrowse_Click(object sender, System.EventArgs e)
+        {
+            bHasSelectedFolder = false;
+            try
+            {
+                Thread t = new Thread(new ThreadStart(DisplayBrowseDlg));
+
+                t.SetApartmentState(ApartmentState.STA);
+                t.Start();
+                t.Join();
+
+                if ( browseDlg.SelectedPath.EndsWith("\\") == true )
+                {
+                    m_InServPasswdPath.Text = browseDlg.SelectedPath + "InServPasswd.pwf";
+                }
+                else
+                {
+                    m_InServPasswdPath.Text = browseDlg.SelectedPath + "\\" + "InServPasswd.pwf";
+                }
+            }
+            catch ( Exception exp )
+            {
+            }
+        }
+
+        [STAThread]
+        public void DisplayBrowseDlg()
+        {
+            try
+            {
+                //
+                // Provide description and root spec to explore the folder which is visible to user and getting folder path from user
+                //
+                browseDlg.Description = "Select a folder to save InServ Storage System password file" ;
+                browseDlg.RootFolder = Environment.SpecialFolder.MyComputer ;
+
+                if ( browseDlg.ShowDialog() == DialogResult.OK )
+                {
+                    bHasSelectedFolder = true;               
+                }
+            }
+            catch ( Exception exp )
+            {
+            }
+        }
+
+        //
+        // For validation at least user name, password and system name have text entry
+        // Retrieve system information to make sure credential authentication will work
+        // And make sure selected InServ system has required license(s) for software provider
+        // Verification failure will show up "summary form". User has to try again or cancel the
+        // installation if failure occurs
+        //
+        private void bntOK_Click(object sender, System.EventArgs e)
+        {
+            RMCustomDll rm = new RMCustomDll();
+
+            if ( !ValidateTextEntry() )
+                return;
+
+            sInServName = m_InServNameCtrl.Text;
+            sInServPasswdPath = m_InServPasswdPath.Text;
+            sInServUserName = m_InServUserNameCtrl.Text;
+            sInServPassword = m_InServPasswordCtrl.Text;
+            bUseSSL = m_UseSockSSL.Checked;
+
+            if ( rm.CreateInServPasswordFile(sInServName, sInServUserName, sInServPassword, sInServPasswdPath, bUseSSL) == false )
+            {
+                MessageBox.Show("Unable to generate InServ Storage System password file. Please make sure you have entered the right information.", "Installation Message");
+                return;
+            }
+
+            //
+            // Grab InServ system ID for later reference
+            //
+            if ( rm.GetInServSystemID(sInServName, sInServPasswdPath, bUseSSL, ref sInServSystemIDString, false) != 0 )
+            {
+                MessageBox.Show("Unable to get InServ Storage System information. Please make sure you have entered the right information and have proper access right.", "Installation Message");
+                return;
+            }
+
+            //
+            // We actually don't care about license type the user selected
+            // Instead, we're using license type to display status. So, we
+            //   assign user's selection in non-authentication mode.
+            //
+            ArrayList alLicenseInfo = new ArrayList();
+            int iStatus = rm.GetInServLicense(sInServName, sInServPasswdPath, bUseSSL, ref alLicenseInfo, false);
+            if ( iStatus == 2 )
+            {
+                MessageBox.Show("Unable to find license information in the targeted InServ Storage System. Please make sure you have entered the right information.", "Installation Message");
+                return;
+            }
+            else if ( iStatus == -1 )
+            {
+                MessageBox.Show("Unknown error has occurs during installation. Please check installation log for more information.", "Installation Message");
+                return;
+            }
+
+            SummaryForm summaryDlg = new SummaryForm();
+
+            summaryDlg.SetFormType(iStatus);
+            summaryDlg.SetLicenseInfoArray(alLicenseInfo);
+            summaryDlg.ShowDialog();
+
+            //
+            // To proceed installtion, the targeted InServ Storage System must have valid
+            // licensed installed. Otherwise, installer will fail and abort installation
+            //
+            if ( iStatus != 0 )
+            {
+                MessageBox.Show("Unable to validate required license(s) information in the InServ Storage System.", "Installation Message");
+                return;
+            }
+
+            this.DialogResult = DialogResult.OK;
+        }
+
+        //
+        // For some reason, since we enable akaCancelButton, we have to cancel the process if user presses "Esc" key
+        //
+        protected virtual void OnClosing(CancelEventArgs e)
+        {
+            if ( (this.DialogResult != DialogResult.Cancel) && (ValidateTextEntry() == false) )
+                e.Cancel = true;
+        }
+
+        private bool ValidateTextEntry()
+        {
+            if ( m_InServNameCtrl.TextLength == 0 )
+            {
+                MessageBox.Show("Missing InServ Storage System name.", "Installation Message");
+                m_InServNameCtrl.Focus();
+                return false;
+            }
+            if ( m_InServUserNameCtrl.TextLength == 0 )
+            {
+                MessageBox.Show("Missing InServ Storage System user name.", "Installation Message");
+                m_InServUserNameCtrl.Focus();
+                return false;
+            }
+            if ( m_InServPasswordCtrl.TextLength == 0 )
+            {
+                MessageBox.Show("Missing InServ Storage System password.", "Installation Message");
+                m_InServPasswordCtrl.Focus();
+                return false;
+            }
+            if ( m_InServPasswdPath.TextLength == 0 )
+            {
+                MessageBox.Show("Missing InServ Storage System password file path", "Installation Message");
+                m_InServPasswdPath.Focus();
+                return false;
+            }
+
+            return true;
+        }
+
+        private void bntCancel_Click(object sender, System.EventArgs e)
+        {
+            DialogResult result = MessageBox.Show("Are you sure you want to abort installation now?", "Installation Message", MessageBoxButtons.YesNo);
+            if ( result == DialogResult.Yes )
+            {
+                DialogResult = DialogResult.Cancel;
+            }
+        }
+
+        // Clean up any resources being used.
+        protected override void Dispose(bool disposing)
+        {
+            if(disposing)
+            {
+                if(components != null)
+                {
+                    components.Dispose();
+                }
+            }
+            base.Dispose(disposing);
+        }
+    
+        #region Windows Form Designer generated code
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(InServInfoForm));
+            this.m_InServNameCtrl = new System.Windows.Forms.TextBox();
+            this.bntOK = new System.Windows.Forms.Button();
+            this.label_InServName = new System.Windows.Forms.Label();
+            this.label_Description = new System.Windows.Forms.Label();
+            this.bntCancel = new System.Windows.Forms.Button();
+            this.label1 = new System.Windows.Forms.Label();
+            this.label2 = new System.Windows.Forms.Label();
+            this.m_InServUserNameCtrl = new System.Windows.Forms.TextBox();
+            this.m_InServPasswordCtrl = new System.Windows.Forms.TextBox();
+            this.m_UseSockSSL = new System.Windows.Forms.CheckBox();
+            this.bntFileBrowse = new System.Windows.Forms.Button();
+            this.m_InServPasswdPath = new System.Windows.Forms.TextBox();
+            this.label_InServPasswd = new System.Windows.Forms.Label();
+            this.SuspendLayout();
+            // 
+            // m_InServNameCtrl
+            // 
+            this.m_InServNameCtrl.Location = new System.Drawing.Point(121, 65);
+            this.m_InServNameCtrl.Name = "m_InServNameCtrl";
+            this.m_InServNameCtrl.Size = new System.Drawing.Size(138, 20);
+            this.m_InServNameCtrl.TabIndex = 0;
+            // 
+            // bntOK
+            // 
+            this.bntOK.Location = new System.Drawing.Point(120, 309);
+            this.bntOK.Name = "bntOK";
+            this.bntOK.Size = new System.Drawing.Size(75, 23);
+            this.bntOK.TabIndex = 5;
+            this.bntOK.Text = "OK";
+            this.bntOK.UseVisualStyleBackColor = true;
+            this.bntOK.Click += new System.EventHandler(this.bntOK_Click);
+            // 
+            // label_InServName
+            // 
+            this.label_InServName.AutoSize = true;
+            this.label_InServName.Location = new System.Drawing.Point(24, 68);
+            this.label_InServName.Name = "label_InServName";
+            this.label_InServName.Size = new System.Drawing.Size(75, 13);
+            this.label_InServName.TabIndex = 6;
+            this.label_InServName.Text = "System Name:";
+            // 
+            // label_Description
+            // 
+            this.label_Description.Location = new System.Drawing.Point(24, 18);
+            this.label_Description.Name = "label_Description";
+            this.label_Description.Size = new System.Drawing.Size(392, 34);
+            this.label_Description.TabIndex = 8;
+            this.label_Description.Text = "Enter InServ Storage System configuration below to generate the password file for" +
+                " InServ Storage System communication.";
+            // 
+            // bntCancel
+            // 
+            this.bntCancel.Location = new System.Drawing.Point(249, 309);
+            this.bntCancel.Name = "bntCancel";
+            this.bntCancel.Size = new System.Drawing.Size(75, 23);
+            this.bntCancel.TabIndex = 6;
+            this.bntCancel.Text = "Cancel";
+            this.bntCancel.UseVisualStyleBackColor = true;
+            this.bntCancel.Click += new System.EventHandler(this.bntCancel_Click);
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Location = new System.Drawing.Point(24, 157);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(56, 13);
+            this.label1.TabIndex = 9;
+            this.label1.Text = "Password:";
+            // 
+            // label2
+            // 
+            this.label2.AutoSize = true;
+            this.label2.Location = new System.Drawing.Point(24, 113);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(63, 13);
+            this.label2.TabIndex = 10;
+            this.label2.Text = "User Name:";
+            // 
+            // m_InServUserNameCtrl
+            // 
+            this.m_InServUserNameCtrl.Location = new System.Drawing.Point(121, 111);
+            this.m_InServUserNameCtrl.Name = "m_InServUserNameCtrl";
+            this.m_InServUserNameCtrl.Size = new System.Drawing.Size(138, 20);
+            this.m_InServUserNameCtrl.TabIndex = 1;
+            // 
+            // m_InServPasswordCtrl
+            // 
+            this.m_InServPasswordCtrl.Location = new System.Drawing.Point(120, 154);
+            this.m_InServPasswordCtrl.Name = "m_InServPasswordCtrl";
+            this.m_InServPasswordCtrl.Size = new System.Drawing.Size(138, 20);
+            this.m_InServPasswordCtrl.TabIndex = 2;
+            this.m_InServPasswordCtrl.UseSystemPasswordChar = true;
+            // 
+            // m_UseSockSSL
+            // 
+            this.m_UseSockSSL.AutoSize = true;
+            this.m_UseSockSSL.Location = new System.Drawing.Point(120, 246);
+            this.m_UseSockSSL.Name = "m_UseSockSSL";
+            this.m_UseSockSSL.Size = new System.Drawing.Size(269, 17);
+            this.m_UseSockSSL.TabIndex = 11;
+            this.m_UseSockSSL.Text = "Use SSL for InServ Storage System CLI connection";
+            this.m_UseSockSSL.UseVisualStyleBackColor = true;
+            // 
+            // bntFileBrowse
+            // 
+            this.bntFileBrowse.Location = new System.Drawing.Point(348, 201);
+            this.bntFileBrowse.Name = "bntFileBrowse";
+            this.bntFileBrowse.Size = new System.Drawing.Size(75, 23);
+            this.bntFileBrowse.TabIndex = 4;
+            this.bntFileBrowse.Text = "Browse";
+            this.bntFileBrowse.UseVisualStyleBackColor = true;
+            this.bntFileBrowse.Click += new System.EventHandler(this.bntFileBrowse_Click);
+            // 
+            // m_InServPasswdPath
+            // 
+            this.m_InServPasswdPath.Location = new System.Drawing.Point(120, 201);
+            this.m_InServPasswdPath.Name = "m_InServPasswdPath";
+            this.m_InServPasswdPath.Size = new System.Drawing.Size(222, 20);
+            this.m_InServPasswdPath.TabIndex = 3;
+            // 
+            // label_InServPasswd
+            // 
+            this.label_InServPasswd.AutoSize = true;
+            this.label_InServPasswd.Location = new System.Drawing.Point(24, 204);
+            this.label_InServPasswd.Name = "label_InServPasswd";
+            this.label_InServPasswd.Size = new System.Drawing.Size(81, 13);
+            this.label_InServPasswd.TabIndex = 7;
+            this.label_InServPasswd.Text = "Password Path:";
+            // 
+            // InServInfoForm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(447, 344);
+            this.Controls.Add(this.m_UseSockSSL);
+            this.Controls.Add(this.m_InServPasswordCtrl);
+            this.Controls.Add(this.m_InServUserNameCtrl);
+            this.Controls.Add(this.label2);
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.bntCancel);
+            this.Controls.Add(this.label_Description);
+            this.Controls.Add(this.label_InServPasswd);
+            this.Controls.Add(this.label_InServName);
+            this.Controls.Add(this.bntOK);
+            this.Controls.Add(this.m_InServPasswdPath);
+            this.Controls.Add(this.bntFileBrowse);
+            this.Controls.Add(this.m_InServNameCtrl);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "InServInfoForm";
+            this.Text = "InServ Storage System Connection Configuration";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+        #endregion
+    }
+}
