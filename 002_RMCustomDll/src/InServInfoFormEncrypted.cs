@@ -158,7 +158,7 @@ namespace RMCustomDll
         //
         // For some reason, since we enable akaCancelButton, we have to cancel the process if user presses "Esc" key
         //
-        protected virtual void OnClosing(CancelEventArgs e)
+        protected override void OnClosing(CancelEventArgs e)
         {
             if ( (this.DialogResult != DialogResult.Cancel) && (ValidateTextEntry() == false) )
                 e.Cancel = true;

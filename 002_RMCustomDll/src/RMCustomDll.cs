@@ -195,8 +195,9 @@ namespace RMCustomDll
                 StdOut.Close();
                 StdErr.Close();
 
-                // ExitCode is read after both streams have reached end of stream. Any non-zero
-                // code falls through to return 1.
+                // Both streams have ended, but the process may not have exited yet: wait for it
+                // before reading ExitCode. Any non-zero code falls through to return 1.
+                procInServInfoCLI.WaitForExit();
                 if (procInServInfoCLI.ExitCode == 0)
                     return 0;
 
@@ -232,6 +233,7 @@ namespace RMCustomDll
         /// 
         /// <returns>
         /// 0 if both the VSS Provider and the Virtual Copy licenses are valid.
+        /// 2 if the CLI command fails.
         /// 1 otherwise.
         /// 
         /// Obtained InServ License list will be stored in supplied arryLicenseList associated with 
@@ -253,8 +255,7 @@ namespace RMCustomDll
                 // continue on to parse command output
                 if (retVal != 0)
                 {
-                    // The throw skips the parsing. Because both flags are still 0, the method ends
-                    // up returning 1.
+                    // The throw skips the parsing, and the method returns 2.
                     retVal = 2;
                     throw new ArgumentException();
                 }
@@ -345,10 +346,10 @@ namespace RMCustomDll
             }
 
             // A license that is absent, expired, or not reached because parsing stopped gives 1.
-            // The value 2 set on a CLI failure is overwritten here as well.
+            // The value 2 set on a CLI failure stands.
             if ((iVSSLicense == 1) && (iVCLicense == 1))
                 retVal = 0;
-            else
+            else if (retVal != 2)
                 retVal = 1;
 
             return retVal;
