@@ -16,19 +16,23 @@ class Example
 
         if (args.Length > 0)
         {
-            InServInfoForm form = new InServInfoForm();
-            result = form.ShowDialog();
-            sInServName = form.sInServName;
-            bUseSSL = form.bUseSSL;
-            sInServSystemID = form.sInServSystemIDString;
+            using (InServInfoForm form = new InServInfoForm())
+            {
+                result = form.ShowDialog();
+                sInServName = form.sInServName;
+                bUseSSL = form.bUseSSL;
+                sInServSystemID = form.sInServSystemIDString;
+            }
         }
         else
         {
-            InServInfoFormEncrypted form = new InServInfoFormEncrypted();
-            result = form.ShowDialog();
-            sInServName = form.sInServName;
-            bUseSSL = form.bUseSSL;
-            sInServSystemID = form.sInServSystemIDString;
+            using (InServInfoFormEncrypted form = new InServInfoFormEncrypted())
+            {
+                result = form.ShowDialog();
+                sInServName = form.sInServName;
+                bUseSSL = form.bUseSSL;
+                sInServSystemID = form.sInServSystemIDString;
+            }
         }
 
         Console.WriteLine("Dialog result: " + result);
