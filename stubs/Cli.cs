@@ -5,7 +5,8 @@
 // and answers only what RMCustomDll sends:
 //     [-sockssl] -sys NAME setpassword -saveonly -file F
 //     [-sockssl] -sys NAME (-pwf F | -user U -password P) (showsys -d | Tpd::rtpd getlic)
-// An unknown system or wrong credentials: a message on stderr and exit code 1.
+// An unknown system or wrong credentials: a message on stderr and exit code 1. An empty system ID
+// leaves the System ID line out of showsys -d.
 // Every licence it lists carries an expiry time already past, so it never reports a valid one.
 using System;
 using System.IO;
@@ -63,7 +64,8 @@ class Cli
         if (sCommand == "showsys -d")
         {
             Console.WriteLine("System Name : " + saSystem[0]);
-            Console.WriteLine("System ID : " + saSystem[1]);
+            if (saSystem[1].Length > 0)
+                Console.WriteLine("System ID : " + saSystem[1]);
             return 0;
         }
         if (sCommand == "Tpd::rtpd getlic")

@@ -114,6 +114,32 @@ namespace Tests
         }
 
         [Fact]
+        public void CancellingTheFolderBrowserKeepsThePasswordPath()
+        {
+            InServInfoForm form = new InServInfoForm();
+            form.Show();
+            TextBox path = (TextBox)Field(form, "m_InServPasswdPath");
+            path.Text = "/tmp/InServPasswd.pwf";
+            // The folder browser runs on its own thread while this one waits: cancel it from a third
+            System.Threading.Timer timer = new System.Threading.Timer(delegate
+            {
+                foreach (Form other in new ArrayList(Application.OpenForms))
+                    if (other != form && other.Visible)
+                        other.BeginInvoke(new Action(other.Close));
+            }, null, 1000, 500);
+
+            ((Button)Field(form, "bntFileBrowse")).PerformClick();
+
+            timer.Dispose();
+            string sPath = path.Text;
+            form.DialogResult = DialogResult.Cancel;
+            form.Close();
+
+            Assert.False(form.bHasSelectedFolder);
+            Assert.Equal("/tmp/InServPasswd.pwf", sPath);
+        }
+
+        [Fact]
         public void ClosingWithAnEmptyFieldIsRefused()
         {
             InServInfoForm form = new InServInfoForm();

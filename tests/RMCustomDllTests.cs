@@ -46,6 +46,8 @@ namespace Tests
 
             string sNoID = "";
             Assert.Equal(1, rm.GetInServSystemID("nosuch", "admin secret2", false, ref sNoID, true));
+            // The command succeeds, but its output holds no System ID line
+            Assert.Equal(1, rm.GetInServSystemID("inserv3", "3paradm secret3", false, ref sNoID, true));
             Assert.Equal("", sNoID);
         }
 

@@ -65,6 +65,12 @@ namespace RMCustomDll
                 t.Start();
                 t.Join();
 
+                //
+                // Keep the current path when user cancels the folder browser
+                //
+                if ( bHasSelectedFolder == false )
+                    return;
+
                 if ( browseDlg.SelectedPath.EndsWith("\\") == true )
                 {
                     m_InServPasswdPath.Text = browseDlg.SelectedPath + "InServPasswd.pwf";
@@ -158,6 +164,7 @@ namespace RMCustomDll
             summaryDlg.SetFormType(iStatus);
             summaryDlg.SetLicenseInfoArray(alLicenseInfo);
             summaryDlg.ShowDialog();
+            summaryDlg.Dispose();
 
             //
             // To proceed installtion, the targeted InServ Storage System must have valid

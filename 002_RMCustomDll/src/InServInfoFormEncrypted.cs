@@ -63,7 +63,12 @@ namespace RMCustomDll
             string sTmpInServPassword = m_InServPasswordCtrl.Text;
             bUseSSL = m_UseSockSSL.Checked;
 
-            string sRandomFile = System.IO.Path.GetTempFileName() + System.Diagnostics.Process.GetCurrentProcess().Id.ToString();
+            //
+            // GetTempFileName creates the file it names; only the name is used, with the process ID added
+            //
+            string sTempFile = System.IO.Path.GetTempFileName();
+            File.Delete(sTempFile);
+            string sRandomFile = sTempFile + System.Diagnostics.Process.GetCurrentProcess().Id.ToString();
             if ( rm.CreateInServPasswordFile(sInServName, sInServUserName, sTmpInServPassword, sRandomFile, bUseSSL) == false )
             {
                 MessageBox.Show("Unable to generate InServ Storage System password information. Please make sure you have entered the right information.", "Installation Message");
@@ -140,6 +145,7 @@ namespace RMCustomDll
             summaryDlg.SetFormType(iStatus);
             summaryDlg.SetLicenseInfoArray(alLicenseInfo);
             summaryDlg.ShowDialog();
+            summaryDlg.Dispose();
 
             //
             // To proceed installtion, the targeted InServ Storage System must have valid

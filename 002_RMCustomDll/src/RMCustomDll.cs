@@ -207,6 +207,11 @@ namespace RMCustomDll
                 Console.WriteLine("Error. Fail to spawn an InForm CLI process. " + ex.Message);
                 return 3;
             }
+            finally
+            {
+                if (procInServInfoCLI != null)
+                    procInServInfoCLI.Close();
+            }
 
             return 1;   // command returned a non-zero exit code
         }
@@ -401,6 +406,8 @@ namespace RMCustomDll
                     throw new ArgumentException();
                 }
 
+                // Not found until a line gives the ID
+                retVal = 1;
                 sInServOutput = this.sStandardOutput;
                 if ((sSplitString = sInServOutput.Split('\n')) != null)
                 {
@@ -469,17 +476,19 @@ namespace RMCustomDll
                 if (iCharsCount > 0)
                 {
                     // Got Unicode characters so convert them to string and let it rip
-                    result = new string(sUnicodeChars, 0, iCharsCount);
+                    result += new string(sUnicodeChars, 0, iCharsCount);
 
-                    // Each chunk of up to BUFFER_SIZE bytes is checked separately, so a prompt
-                    // that is split across two reads will not be recognised.
+                    // The text is kept until a prompt in it is answered, so a prompt that is
+                    // split across two reads is still recognised.
                     if (result.Contains("user:") == true)
                     {
                         procInServCLI.StandardInput.WriteLine(sInServUserName);
+                        result = "";
                     }
                     else if (result.Contains("password:") == true)
                     {
                         procInServCLI.StandardInput.WriteLine(sInServPassword);
+                        result = "";
                     }
                 }
 

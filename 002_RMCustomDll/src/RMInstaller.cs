@@ -35,25 +35,29 @@ namespace RMCustomDll
             //
             // For upgrade, we already have the credential information
             //
-            ServiceController reg = new ServiceController("3PARVSSProvider");
-            if ( reg != null )
+            // On a fresh install the service isn't there yet, and a stopped one needs no stop
+            //
+            using ( ServiceController reg = Array.Find(ServiceController.GetServices(), s => String.Compare(s.ServiceName, "3PARVSSProvider", true) == 0) )
             {
-                //
-                // Stop 3PARVSSProvider service for upgrade
-                // System will block upgrade if other services or tasks uses VSS Provider
-                // cause service to be paused instead of stopped. Need to try again later
-                //
-                TimeSpan timeout = new TimeSpan(0, 0, 120);
-
-                reg.Stop();
-
-                try
+                if ( reg != null && reg.Status != ServiceControllerStatus.Stopped )
                 {
-                    reg.WaitForStatus(ServiceControllerStatus.Stopped, timeout);
-                }
-                catch ( Exception exp )
-                {
-                    throw new InstallException("Unable to stop existing ZENTETRA VSS Provider service for upgrade. Please manually stop ZENTETRA VSS Provider service before running the upgrade again.");
+                    //
+                    // Stop 3PARVSSProvider service for upgrade
+                    // System will block upgrade if other services or tasks uses VSS Provider
+                    // cause service to be paused instead of stopped. Need to try again later
+                    //
+                    TimeSpan timeout = new TimeSpan(0, 0, 120);
+
+                    reg.Stop();
+
+                    try
+                    {
+                        reg.WaitForStatus(ServiceControllerStatus.Stopped, timeout);
+                    }
+                    catch ( Exception exp )
+                    {
+                        throw new InstallException("Unable to stop existing ZENTETRA VSS Provider service for upgrade. Please manually stop ZENTETRA VSS Provider service before running the upgrade again.");
+                    }
                 }
             }
 
@@ -108,6 +112,7 @@ namespace RMCustomDll
             {
                 RegistryKey rk = Registry.LocalMachine.OpenSubKey(sInservConfigRegPath);
                 string[] InServIDs = rk.GetSubKeyNames();
+                rk.Close();
 
                 //
                 // If user didn't provide valid credential to save
@@ -147,9 +152,12 @@ namespace RMCustomDll
             Process[] processlist = Process.GetProcesses();
             int iProcessIndex = -1;
 
-            try
+            for (int i=0; i < processlist.Length ; i++)
             {
-                for (int i=0; i < processlist.Length ; i++)
+                //
+                // A process that exits or denies access while its title is read is skipped
+                //
+                try
                 {
                     if ( !String.IsNullOrEmpty(processlist[i].MainWindowTitle) && processlist[i].MainWindowTitle.Contains("ZENTETRA VSS Provider for Microsoft") )
                     {
@@ -157,9 +165,9 @@ namespace RMCustomDll
                         break;
                     }
                 }
-            }
-            catch ( Exception exp )
-            {
+                catch ( Exception exp )
+                {
+                }
             }
             //
             // In silient or user mode, main window is not created by setup.

@@ -176,12 +176,12 @@ namespace ProvCfg
             int iRetCode = 0;
             string sSysName = "";
             RegistryKey regKeyChild = null;
+            RegistryKey regKeyChildSYSNode = null;
             bool bNeedToCreateDefault = false;
 
             try
             {
                 string sKeyName = "Software\\ZENTETRA\\HWPRV\\InServConfig";
-                RegistryKey regKeyChildSYSNode;
 
                 if ((regKeyChildSYSNode = Registry.LocalMachine.OpenSubKey(sKeyName, true)) == null)
                 {
@@ -765,6 +765,10 @@ namespace ProvCfg
             {
                 string[] saMessageArgs = { e.Message };
                 Console.WriteLine(msgObj.GetMessage((int)RMMessage.MessageID.ProvCfgErrorAccessRegistry, saMessageArgs));
+                if (regKeyChild != null)
+                    regKeyChild.Close();
+                if (regKeyChildSYSNode != null)
+                    regKeyChildSYSNode.Close();
                 return -1;
             }
 
@@ -845,7 +849,10 @@ namespace ProvCfg
 
                     VSSUtils vssUtil = new VSSUtils();
                     StringBuilder sbOutput = new StringBuilder(_MAX_STRING_LENGTH);
-                    string sPwFilePath = System.IO.Path.GetTempFileName() + Process.GetCurrentProcess().Id.ToString();
+                    // GetTempFileName creates the file it names; only the name is used, with the process ID added
+                    string sTempFile = System.IO.Path.GetTempFileName();
+                    File.Delete(sTempFile);
+                    string sPwFilePath = sTempFile + Process.GetCurrentProcess().Id.ToString();
 
                     if (!vssUtil.CreateInServPasswordFile(sInServName, sUserName, sPassword, sPwFilePath, bSockSSLInput))
                     {
@@ -1042,6 +1049,7 @@ namespace ProvCfg
                 string[] saMessageArgs = { e.Message };
                 Console.WriteLine(msgObj.GetMessage((int)RMMessage.MessageID.ProviderVSSErrorDecryptInservPassword, saMessageArgs));
                 msEncrypt.Close();
+                myAes.Clear();
                 return false;
             }
             byte[] baEncryptedBuffer = new byte[msEncrypt.Length];
