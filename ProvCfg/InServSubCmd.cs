@@ -119,7 +119,7 @@ namespace ProvCfg
             }
         }
         private void PrintConfigToScreen(string sSysID, string sInServName, string sUseSSL,
-            System.Collections.ArrayList arrayLicensing, string sConnStatus, bool bIsDefault, bool bShowDetail)
+            ArrayList arrayLicensing, string sConnStatus, bool bIsDefault, bool bShowDetail)
         {
             if (bIsDefault)
                 sInServName += "(default)";
@@ -291,8 +291,6 @@ namespace ProvCfg
                                 {
                                     // get names to display
                                     sCompareInservName = (string)regKeyChild.GetValue("InServName", null);
-                                    string sPasswd = (string)regKeyChild.GetValue("InServPasswd", null);
-                                    string sIsPass = (string)regKeyChild.GetValue("ProductID", null);
                                     int iEnableSSL = (int)regKeyChild.GetValue("EnableSSL", 0);
                                     PrintConfigToScreen(sSysName, sCompareInservName,
                                         iEnableSSL == 0 ? "no" : "yes", null, null, bDefaultInserv, false);
@@ -860,7 +858,7 @@ namespace ProvCfg
                         return 1;
                     }
 
-                    String sEncryptedBlob = "";
+                    String sCredential = "";
                     try
                     {
                         if (!File.Exists(sPwFilePath))
@@ -873,7 +871,7 @@ namespace ProvCfg
                             FileStream fsPassword = new FileStream(sPwFilePath, FileMode.Open, FileAccess.Read);
                             StreamReader srPassword = new StreamReader(fsPassword);
 
-                            sEncryptedBlob = srPassword.ReadLine();
+                            sCredential = srPassword.ReadLine();
                             srPassword.Close();
                             File.Delete(sPwFilePath);
                         }
@@ -885,15 +883,14 @@ namespace ProvCfg
                         return 1;
                     }
 
-                    if (!GenerateEncryptedDecryptedString(true, sEncryptedBlob, sbOutput, _MAX_STRING_LENGTH))
+                    if (!GenerateEncryptedDecryptedString(true, sCredential, sbOutput, _MAX_STRING_LENGTH))
                     {
                         Console.WriteLine(msgObj.GetMessage((int)RMMessage.MessageID.ProvCfgErrorDecryptBlobMissingFile));
                         return 1;
                     }
                     string sSystemID = "";
 
-                    String[] ssLoginCredential = null;
-                    ssLoginCredential = sEncryptedBlob.ToString().Split(' ');
+                    String[] ssLoginCredential = sCredential.Split(' ');
                     int iCheckPasswordReturn = vssUtil.GetInServSystemID(sInServName, ssLoginCredential[0], ssLoginCredential[1], bSockSSLInput, ref sSystemID);
 
                     switch (iCheckPasswordReturn)
@@ -992,9 +989,7 @@ namespace ProvCfg
                 {
                     return -1;
                 }
-                String[] ssLoginCredential = null;
-
-                ssLoginCredential = sbOutput.ToString().Split(' ');
+                String[] ssLoginCredential = sbOutput.ToString().Split(' ');
                 
                 return vssUtil.GetInServLicense(sNameValue, ssLoginCredential[0], ssLoginCredential[1], bEnableSSL, ref arryLicenseList);
             }

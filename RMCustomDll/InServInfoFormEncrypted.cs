@@ -75,7 +75,7 @@ namespace RMCustomDll
                 return;
             }
 
-            string sSourcePasswordFilePath = "";
+            string sCredential = "";
             //
             // Copy generated password information to installer managed string
             //
@@ -90,7 +90,7 @@ namespace RMCustomDll
                 FileStream fsInputPasswordFile = new FileStream(sRandomFile, FileMode.Open, FileAccess.Read);
                 StreamReader srInputPasswordFileReader = new StreamReader(fsInputPasswordFile);
             
-                sSourcePasswordFilePath = srInputPasswordFileReader.ReadLine();
+                sCredential = srInputPasswordFileReader.ReadLine();
 
                 srInputPasswordFileReader.Close();
             
@@ -108,7 +108,7 @@ namespace RMCustomDll
             //
             // Generate encrypted data string
             //
-            if ( GenerateEncryptedDecryptedString(true, sSourcePasswordFilePath, sbString, _MAX_STRING_LENGTH) == false )
+            if ( GenerateEncryptedDecryptedString(true, sCredential, sbString, _MAX_STRING_LENGTH) == false )
             {
                 MessageBox.Show("Failed to create authentication information.", "Installation Message");
                 return;
@@ -117,7 +117,7 @@ namespace RMCustomDll
             //
             // Grab InServ system ID for later reference
             //
-            if ( rm.GetInServSystemID(sInServName, sSourcePasswordFilePath, bUseSSL, ref sInServSystemIDString, true) != 0 )
+            if ( rm.GetInServSystemID(sInServName, sCredential, bUseSSL, ref sInServSystemIDString, true) != 0 )
             {
                 MessageBox.Show("Unable to get InServ Storage System information. Please make sure you have entered the right information and have proper access right.", "Installation Message");
                 return;
@@ -129,7 +129,7 @@ namespace RMCustomDll
             //   assign user's selection in non-authentication mode.
             //
             ArrayList alLicenseInfo = new ArrayList();
-            int iStatus = rm.GetInServLicense(sInServName, sSourcePasswordFilePath, bUseSSL, ref alLicenseInfo, true);
+            int iStatus = rm.GetInServLicense(sInServName, sCredential, bUseSSL, ref alLicenseInfo, true);
             if ( iStatus == 2 )
             {
                 MessageBox.Show("Unable to find license information in the targeted InServ Storage System. Please make sure you have entered the right information.", "Installation Message");
@@ -283,22 +283,20 @@ namespace RMCustomDll
             memStream.Close();
             myAes.Clear();
 
+            if ( bEncryptString == true )
             {
-                if ( bEncryptString == true )
-                {
-                    sbString.Append("{");
+                sbString.Append("{");
 
-                    for ( i = 0; (i < _data.Length); ++ i)
-                    {
-                        sbString.Append(_data[i].ToString("X2"));
-                    }
-
-                    sbString.Append("}");
-                }
-                else
+                for ( i = 0; (i < _data.Length); ++ i)
                 {
-                    sbString.Append(new ASCIIEncoding().GetString(_data));
+                    sbString.Append(_data[i].ToString("X2"));
                 }
+
+                sbString.Append("}");
+            }
+            else
+            {
+                sbString.Append(new ASCIIEncoding().GetString(_data));
             }
             
             return true;

@@ -168,7 +168,7 @@ namespace RMCustomDll
                 procInServInfoCLI.StartInfo.RedirectStandardError = true;
                 procInServInfoCLI.StartInfo.RedirectStandardOutput = true;
                 procInServInfoCLI.StartInfo.RedirectStandardInput = true;
-                procInServInfoCLI.EnableRaisingEvents = true;;
+                procInServInfoCLI.EnableRaisingEvents = true;
 
                 if (procInServInfoCLI.Start() == false)
                 {
@@ -415,7 +415,6 @@ namespace RMCustomDll
                     {
                         if (s.Contains("System ID"))
                         {
-                            sSubSplitString = null;
                             if ((sSubSplitString = s.Split(new char[] { ':' }, StringSplitOptions.RemoveEmptyEntries)) != null)
                             {
                                 // Index [1] is the text after the first ':'. If a later line also
@@ -456,10 +455,9 @@ namespace RMCustomDll
         /// </returns>
         private DateTime UNIXtoDateTime(long seconds)
         {
-            double _Seconds = Convert.ToDouble(seconds);
             // Unix seconds are counted from 1970-01-01 UTC. For example, 86400 gives 1970-01-02
             // 00:00 UTC before it is converted to local time.
-            DateTime result = new DateTime(1970,1,1,0,0,0).AddSeconds(_Seconds);
+            DateTime result = new DateTime(1970,1,1,0,0,0).AddSeconds(seconds);
             return System.TimeZone.CurrentTimeZone.ToLocalTime(result);
         }
 

@@ -37,9 +37,9 @@ namespace RMCustomDll
             //
             // On a fresh install the service isn't there yet, and a stopped one needs no stop
             //
-            using ( ServiceController reg = Array.Find(ServiceController.GetServices(), s => String.Compare(s.ServiceName, "3PARVSSProvider", true) == 0) )
+            using ( ServiceController service = Array.Find(ServiceController.GetServices(), s => String.Compare(s.ServiceName, "3PARVSSProvider", true) == 0) )
             {
-                if ( reg != null && reg.Status != ServiceControllerStatus.Stopped )
+                if ( service != null && service.Status != ServiceControllerStatus.Stopped )
                 {
                     //
                     // Stop 3PARVSSProvider service for upgrade
@@ -48,11 +48,11 @@ namespace RMCustomDll
                     //
                     TimeSpan timeout = new TimeSpan(0, 0, 120);
 
-                    reg.Stop();
+                    service.Stop();
 
                     try
                     {
-                        reg.WaitForStatus(ServiceControllerStatus.Stopped, timeout);
+                        service.WaitForStatus(ServiceControllerStatus.Stopped, timeout);
                     }
                     catch ( Exception exp )
                     {

@@ -85,7 +85,7 @@ namespace RMCustomDll
 
             int iIndex, 
                 iLevel;
-            String sTuneName, 
+            String sLicenseName, 
                 sStatus;
             ListViewItem item;
             ListViewItem.ListViewSubItem item1;
@@ -95,28 +95,28 @@ namespace RMCustomDll
                 iIndex = 0;
                 iLevel = 0;
                 sStatus = STATUS_VALID;
-                sTuneName = "";
+                sLicenseName = "";
 
                 // The "(Expired)" suffix added by GetInServLicense is removed so the plain name is
                 // shown and matched.
                 if ((iIndex = s.IndexOf("(Expired)")) != -1)
                 {
                     // Expired
-                    sTuneName = s.Substring(0, iIndex);
+                    sLicenseName = s.Substring(0, iIndex);
                     sStatus = STATUS_EXPIRE;
                 }
                 else
                 {
                     // Valid
-                    sTuneName = s;
+                    sLicenseName = s;
                     sStatus = STATUS_VALID;
                 }
 
                 // This call also sets the bHas flags, which the checks for missing licenses below
                 // depend on.
-                iLevel = ValidateEssentialComponent(sTuneName, sStatus);
+                iLevel = ValidateEssentialComponent(sLicenseName, sStatus);
 
-                item = new ListViewItem(sTuneName);
+                item = new ListViewItem(sLicenseName);
 
                 item1 = new ListViewItem.ListViewSubItem(item, sStatus);
                 item.SubItems.Add(item1);
